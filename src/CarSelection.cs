@@ -1960,5 +1960,7 @@ public class CarSelection : MonoBehaviour
 	}
 	public void skinInapp()
 	{
+		PlayerPrefs.SetInt("skininapp", 1);
+		checkunlock();
 	}
 }

@@ -2,6 +2,8 @@ using System;
 using System.IO;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
 using Xunit;
 
 // The garage keeps its state in statics and PlayerPrefs, as the game does: one test at a time.
@@ -16,6 +18,15 @@ public class GarageTests
 		Constants.currentcar = 0;
 		return GarageScene.Open();
 	}
+
+	// A press of the button of that name, as the engine routes it to the handler.
+	static void Press(Action handler, string button)
+	{
+		EventSystem.current.SetSelectedGameObject(GameObject.Find(button));
+		handler();
+	}
+
+	static string ItemPrice(CarSelection garage) => garage.allthingsprice.transform.GetChild(0).GetComponent<Text>().text;
 
 	[Fact]
 	public void OpeningTheGarageGrantsFirstRunDefaultsOnceAndShowsOnlyTheSelectedCar()
@@ -38,5 +49,22 @@ public class GarageTests
 		garage = GarageScene.Open();
 		Assert.Equal("100", garage.score.text);
 		Assert.Equal("Level4", garage.levelstext.text);
+	}
+
+	[Fact]
+	public void SkinsBoughtInTheStoreAreFree()
+	{
+		var garage = Install();
+		PlayerPrefs.SetInt("score", 100);
+		garage.Customization();
+		garage.Opencustomizationbutton("skins");
+		Press(garage.Changeallthings, "up");
+		Assert.Equal("1000", ItemPrice(garage));
+		garage.skinInapp();
+		Assert.Equal("Free", ItemPrice(garage));
+		garage.Unlockcustomization();
+		Assert.Equal(100, PlayerPrefs.GetInt("score"));
+		Assert.Equal(1, PlayerPrefs.GetInt("lastskinunlocked"));
+		Assert.False(garage.allthingsbuy.activeSelf);
 	}
 }
