@@ -740,11 +740,12 @@ public class CarSelection : MonoBehaviour
 		}
 	}
 	/// <summary>
-	/// Reverses IncreaseGap one step, down to an offset of 0.
+	/// Reverses IncreaseGap one step, down to an offset of 0. The float steps down from 0.20 leave a
+	/// few billionths rather than 0, so anything under a hundredth counts as 0.
 	/// </summary>
 	public void DecreaseGap()
 	{
-		if (rearright.GetComponent<WheelController>().rimOffset > 0f)
+		if (rearright.GetComponent<WheelController>().rimOffset > 0.01f)
 		{
 			rearright.GetComponent<WheelController>().rimOffset -= 0.05f;
 			frontright.GetComponent<WheelController>().rimOffset -= 0.05f;
