@@ -1684,6 +1684,12 @@ public class CarSelection : MonoBehaviour
 				{
 					GameObject textcar = GameObject.FindGameObjectWithTag("3dtext");
 					textcar.GetComponent<TextMesh>().text = PlayerPrefs.GetString("textcar" + Constants.currentcar);
+					// The colour is stored without "#", as for the rims and LED.
+					Color textcolor;
+					if (ColorUtility.TryParseHtmlString("#" + PlayerPrefs.GetString("textcolor"), out textcolor))
+					{
+						textcar.GetComponent<MeshRenderer>().materials[0].color = textcolor;
+					}
 				}
 			}
 		}

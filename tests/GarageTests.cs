@@ -349,7 +349,7 @@ public class GarageTests
 	}
 
 	[Fact]
-	public void SwatchesColourTheOpenCategoryAndTheSkinColourComesBack()
+	public void SwatchesColourTheOpenCategoryAndSavedColoursComeBack()
 	{
 		var garage = Install();
 		garage.Customization();
@@ -363,10 +363,12 @@ public class GarageTests
 		Assert.Equal(new Color(0, 0, 1, 0.6f), garage.glass.color);
 		garage.AllBack();
 		garage.opentext("text");
+		garage.Unlockcustomization();
 		Press(garage.changecolors, "green");
 		Assert.Equal(Color.green, GameObject.FindGameObjectWithTag("3dtext").GetComponent<MeshRenderer>().materials[0].color);
 		garage = GarageScene.Open();
 		Assert.Equal(Color.red, garage.carcolor[0].color);
+		Assert.Equal(Color.green, GameObject.FindGameObjectWithTag("3dtext").GetComponent<MeshRenderer>().materials[0].color);
 	}
 
 	[Fact]
