@@ -75,6 +75,7 @@ public static class GarageScene
 		levelSelection.blocksRaycasts = false;
 		Resources.Add("MainMenu", Make("MainMenu", null));
 
+		// The selector runs 1 to 13, and the code keys item v - 1 by asset v: 14 of each.
 		var skins = Assets("skin", 14, n => new Texture(n));
 		var flags = Assets("flag", 14, n => new Texture(n));
 		var rims = Assets("rim", 14, n => new Sprite(n));

@@ -128,9 +128,7 @@ namespace UnityEngine
 		public T GetComponent<T>() => gameObject.GetComponent<T>();
 	}
 
-	public class Behaviour : Component { }
-
-	public class MonoBehaviour : Behaviour { }
+	public class MonoBehaviour : Component { }
 
 	public class Transform : Component
 	{
@@ -315,7 +313,7 @@ namespace UnityEngine
 		public Sprite(string name) => this.name = name;
 	}
 
-	public class AudioSource : Behaviour
+	public class AudioSource : Component
 	{
 		public float volume = 1;
 		public bool isPlaying { get; private set; }
@@ -351,7 +349,7 @@ namespace UnityEngine
 		public string text = "";
 	}
 
-	public class CanvasGroup : Behaviour
+	public class CanvasGroup : Component
 	{
 		public float alpha = 1;
 		public bool interactable = true;
