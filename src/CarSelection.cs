@@ -61,6 +61,8 @@ public class CarSelection : MonoBehaviour
 	public GameObject right;
 	public GameObject wheelcolliders;
 	private GameObject orignalwheels;
+	// The cars whose visual wheels checktyreradius has already widened.
+	private List<GameObject> widenedwheels = new List<GameObject>();
 	private GameObject rearright;
 	private GameObject frontright;
 	private GameObject rearleft;
@@ -848,7 +850,7 @@ public class CarSelection : MonoBehaviour
 	}
 	/// <summary>
 	/// An unset width becomes 0.40. The visual wheels' x scale is then increased by width × 0.13,
-	/// e.g. 0.40 → +0.052.
+	/// e.g. 0.40 → +0.052, once per car while the garage is open.
 	/// </summary>
 	void checktyreradius()
 	{
@@ -861,9 +863,13 @@ public class CarSelection : MonoBehaviour
 		frontright.GetComponent<WheelController>().wheel.width = PlayerPrefs.GetFloat("tyreradius" + Constants.currentcar);
 		rearleft.GetComponent<WheelController>().wheel.width = PlayerPrefs.GetFloat("tyreradius" + Constants.currentcar);
 		frontleft.GetComponent<WheelController>().wheel.width = PlayerPrefs.GetFloat("tyreradius" + Constants.currentcar);
-		for (int i = 0; i < orignalwheels.transform.GetChildCount(); i++)
+		if (!widenedwheels.Contains(orignalwheels))
 		{
-			orignalwheels.transform.GetChild(i).transform.localScale = new Vector3(orignalwheels.transform.GetChild(i).transform.localScale.x + PlayerPrefs.GetFloat("tyreradius" + Constants.currentcar) * 0.13f, orignalwheels.transform.GetChild(i).transform.localScale.y, orignalwheels.transform.GetChild(i).transform.localScale.z);
+			widenedwheels.Add(orignalwheels);
+			for (int i = 0; i < orignalwheels.transform.GetChildCount(); i++)
+			{
+				orignalwheels.transform.GetChild(i).transform.localScale = new Vector3(orignalwheels.transform.GetChild(i).transform.localScale.x + PlayerPrefs.GetFloat("tyreradius" + Constants.currentcar) * 0.13f, orignalwheels.transform.GetChild(i).transform.localScale.y, orignalwheels.transform.GetChild(i).transform.localScale.z);
+			}
 		}
 	}
 	public void Customization()

@@ -305,6 +305,12 @@ public class GarageTests
 		garage = GarageScene.Open();
 		Assert.All(Wheels(garage), w => Assert.Equal(0.49f, w.wheel.width, 3));
 		Assert.Equal(1 + 0.49f * 0.13f, VisualWheelX(), 3);
+		// Browsing the whole row back to this car leaves its wheels as they were.
+		for (int i = 0; i < garage.cars.Length; i++)
+		{
+			garage.Right();
+		}
+		Assert.Equal(1 + 0.49f * 0.13f, VisualWheelX(), 3);
 		for (int i = 0; i < 4; i++)
 		{
 			garage.Tyreradiusdecrease();
