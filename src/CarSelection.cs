@@ -186,15 +186,11 @@ public class CarSelection : MonoBehaviour
 		Applyflag();
 		Applyled();
 		applyrims();
-		// The key uses Constants.currentcar, not i. So for any array longer than one, the current
-		// car's "carchecked" is reset to 0, which makes checktyresgap reapply the saved rim offset
-		// below.
+		// Every car's "carchecked" is reset to 0, which makes checktyresgap reapply its saved rim
+		// offset once, on entry or when the car is first shown.
 		for (int i = 0; i < cars.Length; i++)
 		{
-			if (i != 0)
-			{
-				PlayerPrefs.SetInt("carchecked" + Constants.currentcar, 0);
-			}
+			PlayerPrefs.SetInt("carchecked" + i, 0);
 		}
 		// Runs after the reset above, so the current car's saved gap is applied once on entry.
 		checktyresgap();

@@ -287,6 +287,14 @@ public class GarageTests
 		}
 		Assert.All(Wheels(garage), w => Assert.Equal(0f, w.rimOffset, 3));
 		Assert.Equal(1f, X("suspension"), 3);
+		// Every car gets its own saved gap back when it is first shown after a start.
+		garage.Right();
+		garage.IncreaseGap();
+		Constants.currentcar = 0;
+		garage = GarageScene.Open();
+		garage.Right();
+		Assert.All(Wheels(garage), w => Assert.Equal(0.05f, w.rimOffset, 3));
+		Assert.Equal(1.1f, X("suspension"), 3);
 	}
 
 	[Fact]
