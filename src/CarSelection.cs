@@ -1142,7 +1142,7 @@ public class CarSelection : MonoBehaviour
 		{
 			changeallthingsslider.value = changeallthingsslider.value + 1;
 		}
-		else if (changeallthingsslider.value > 0)
+		else if (name != "up" && changeallthingsslider.value > 0)
 		{
 			changeallthingsslider.value = changeallthingsslider.value - 1;
 		}
