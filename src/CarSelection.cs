@@ -28,7 +28,7 @@ public class CarSelection : MonoBehaviour
 	public Material tyre;
 	public GameObject rightlevelbutton;
 	public GameObject leftlevelbutton;
-	string buttonanme;
+	string buttonname;
 	public Slider musicslider;
 	public Slider soundslider;
 	int rand;
@@ -60,7 +60,7 @@ public class CarSelection : MonoBehaviour
 	public GameObject left;
 	public GameObject right;
 	public GameObject wheelcolliders;
-	private GameObject orignalwheels;
+	private GameObject originalwheels;
 	// The cars whose visual wheels checktyreradius has already widened.
 	private List<GameObject> widenedwheels = new List<GameObject>();
 	private GameObject rearright;
@@ -80,7 +80,7 @@ public class CarSelection : MonoBehaviour
 	private ParticleSystem led;
 	private Color mycol;
 	private GameObject suspension;
-	private bool tyresldierdown;
+	private bool tyresliderdown;
 	public Texture[] flagtexture;
 	public Sprite[] rimstexture;
 	public string nameofbutton;
@@ -108,7 +108,7 @@ public class CarSelection : MonoBehaviour
 	// Use this for initialization
 	void Start()
 	{
-		tyresldierdown = false;
+		tyresliderdown = false;
 
 		// A missing "privacy" key reads as 0, so the policy panel shows until Accept stores 1.
 		if (PlayerPrefs.GetInt("privacy") == 0)
@@ -180,7 +180,7 @@ public class CarSelection : MonoBehaviour
 		checkunlock();
 		checktyreradius();
 		checkupgradation();
-		checktunining();
+		checktuning();
 		ChangeSpringval();
 		ApplyText();
 		Applyflag();
@@ -298,7 +298,7 @@ public class CarSelection : MonoBehaviour
 		checktyresgap();
 		checkunlock();
 		checkupgradation();
-		checktunining();
+		checktuning();
 		ApplyText();
 		Applyflag();
 		Applyled();
@@ -349,7 +349,7 @@ public class CarSelection : MonoBehaviour
 		checkunlock();
 		checktyreradius();
 		checkupgradation();
-		checktunining();
+		checktuning();
 		ApplyText();
 		Applyflag();
 		Applyled();
@@ -579,7 +579,7 @@ public class CarSelection : MonoBehaviour
 	void getwheels()
 	{
 		wheelcolliders = GameObject.FindGameObjectWithTag("wheelcolliders");
-		orignalwheels = GameObject.FindGameObjectWithTag("orignalcolliders");
+		originalwheels = GameObject.FindGameObjectWithTag("orignalcolliders");
 		flag = GameObject.FindGameObjectWithTag("flag");
 		rearright = wheelcolliders.transform.GetChild(0).gameObject;
 		frontright = wheelcolliders.transform.GetChild(1).gameObject;
@@ -628,12 +628,12 @@ public class CarSelection : MonoBehaviour
 	}
 	public void tyresliderrdown()
 	{
-		tyresldierdown = true;
+		tyresliderdown = true;
 	}
 	public void tyresliderup()
 	{
 
-		tyresldierdown = false;
+		tyresliderdown = false;
 
 	}
 	/// <summary>
@@ -815,10 +815,10 @@ public class CarSelection : MonoBehaviour
 			frontright.GetComponent<WheelController>().wheel.width += 0.03f;
 			frontleft.GetComponent<WheelController>().wheel.width += 0.03f;
 
-			for (int i = 0; i < orignalwheels.transform.GetChildCount(); i++)
+			for (int i = 0; i < originalwheels.transform.GetChildCount(); i++)
 			{
-				orignalwheels.transform.GetChild(i).transform.localScale = new Vector3(orignalwheels.transform.GetChild(i).transform.localScale.x + 0.07f, orignalwheels.transform.GetChild(i).transform.localScale.y, orignalwheels.transform.GetChild(i).transform.localScale.z);
-				Debug.Log("radius" + orignalwheels.transform.GetChildCount());
+				originalwheels.transform.GetChild(i).transform.localScale = new Vector3(originalwheels.transform.GetChild(i).transform.localScale.x + 0.07f, originalwheels.transform.GetChild(i).transform.localScale.y, originalwheels.transform.GetChild(i).transform.localScale.z);
+				Debug.Log("radius" + originalwheels.transform.GetChildCount());
 			}
 			PlayerPrefs.SetFloat("tyreradius" + Constants.currentcar, PlayerPrefs.GetFloat("tyreradius" + Constants.currentcar) + 0.03f);
 		}
@@ -836,9 +836,9 @@ public class CarSelection : MonoBehaviour
 			rearleft.GetComponent<WheelController>().wheel.width -= 0.03f;
 			frontright.GetComponent<WheelController>().wheel.width -= 0.03f;
 			frontleft.GetComponent<WheelController>().wheel.width -= 0.03f;
-			for (int i = 0; i < orignalwheels.transform.GetChildCount(); i++)
+			for (int i = 0; i < originalwheels.transform.GetChildCount(); i++)
 			{
-				orignalwheels.transform.GetChild(i).transform.localScale = new Vector3(orignalwheels.transform.GetChild(i).transform.localScale.x - 0.07f, orignalwheels.transform.GetChild(i).transform.localScale.y, orignalwheels.transform.GetChild(i).transform.localScale.z);
+				originalwheels.transform.GetChild(i).transform.localScale = new Vector3(originalwheels.transform.GetChild(i).transform.localScale.x - 0.07f, originalwheels.transform.GetChild(i).transform.localScale.y, originalwheels.transform.GetChild(i).transform.localScale.z);
 			}
 			PlayerPrefs.SetFloat("tyreradius" + Constants.currentcar, PlayerPrefs.GetFloat("tyreradius" + Constants.currentcar) - 0.03f);
 		}
@@ -859,12 +859,12 @@ public class CarSelection : MonoBehaviour
 		frontright.GetComponent<WheelController>().wheel.width = PlayerPrefs.GetFloat("tyreradius" + Constants.currentcar);
 		rearleft.GetComponent<WheelController>().wheel.width = PlayerPrefs.GetFloat("tyreradius" + Constants.currentcar);
 		frontleft.GetComponent<WheelController>().wheel.width = PlayerPrefs.GetFloat("tyreradius" + Constants.currentcar);
-		if (!widenedwheels.Contains(orignalwheels))
+		if (!widenedwheels.Contains(originalwheels))
 		{
-			widenedwheels.Add(orignalwheels);
-			for (int i = 0; i < orignalwheels.transform.GetChildCount(); i++)
+			widenedwheels.Add(originalwheels);
+			for (int i = 0; i < originalwheels.transform.GetChildCount(); i++)
 			{
-				orignalwheels.transform.GetChild(i).transform.localScale = new Vector3(orignalwheels.transform.GetChild(i).transform.localScale.x + PlayerPrefs.GetFloat("tyreradius" + Constants.currentcar) * 0.13f, orignalwheels.transform.GetChild(i).transform.localScale.y, orignalwheels.transform.GetChild(i).transform.localScale.z);
+				originalwheels.transform.GetChild(i).transform.localScale = new Vector3(originalwheels.transform.GetChild(i).transform.localScale.x + PlayerPrefs.GetFloat("tyreradius" + Constants.currentcar) * 0.13f, originalwheels.transform.GetChild(i).transform.localScale.y, originalwheels.transform.GetChild(i).transform.localScale.z);
 			}
 		}
 	}
@@ -883,7 +883,7 @@ public class CarSelection : MonoBehaviour
 		{
 			mainmenupanel.SetActive(false);
 			Tunningpanel.SetActive(true);
-			checktunining();
+			checktuning();
 		}
 
 		else if (PlayerPrefs.GetInt("score") > 25000)
@@ -893,7 +893,7 @@ public class CarSelection : MonoBehaviour
 			score.text = PlayerPrefs.GetInt("score").ToString();
 			mainmenupanel.SetActive(false);
 			Tunningpanel.SetActive(true);
-			checktunining();
+			checktuning();
 		}
 		else if (PlayerPrefs.GetInt("score") < 25000)
 		{
@@ -909,7 +909,7 @@ public class CarSelection : MonoBehaviour
 		{
 			PlayerPrefs.SetInt("unlocktuning" + i, i);
 		}
-		checktunining();
+		checktuning();
 	}
 	/// <summary>
 	/// Unset spring values default to 5. Rear wheels (0, 2) and front wheels (1, 3) get their
@@ -933,7 +933,7 @@ public class CarSelection : MonoBehaviour
 	/// <summary>
 	/// The lock image shows whenever tuning is not owned under the own-index rule.
 	/// </summary>
-	void checktunining()
+	void checktuning()
 	{
 		if (PlayerPrefs.GetInt("unlocktuning" + Constants.currentcar) == Constants.currentcar)
 		{
@@ -1181,8 +1181,8 @@ public class CarSelection : MonoBehaviour
 					{
 						PlayerPrefs.SetInt("carrimdefault", 1);
 					}
-					GameObject[] rim = GameObject.FindGameObjectsWithTag("wheeltop");
-					foreach (GameObject r in rim)
+					GameObject[] rims = GameObject.FindGameObjectsWithTag("wheeltop");
+					foreach (GameObject r in rims)
 					{
 						if (!r.transform.GetChild(0).gameObject.activeSelf)
 						{
