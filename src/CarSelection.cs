@@ -141,7 +141,7 @@ public class CarSelection : MonoBehaviour
 		// order. That order fixes each car's index for prices, materials and every per-car key.
 		for (int i = 0; i < carsparent.transform.GetChildCount(); i++)
 		{
-			cars[i] = carsparent.transform.GetChild(i).transform.gameObject;
+			cars[i] = carsparent.transform.GetChild(i).gameObject;
 			cars[i].SetActive(true);
 		}
 		// Car 0 gets "4 X 4" as its body text until other text is stored.
@@ -156,7 +156,7 @@ public class CarSelection : MonoBehaviour
 			// flag, rims, glow) return objects from whichever car is active.
 			if (Constants.currentcar != i)
 			{
-				cars[i].gameObject.SetActive(false);
+				cars[i].SetActive(false);
 			}
 		}
 		score.text = PlayerPrefs.GetInt("score").ToString();
@@ -278,11 +278,11 @@ public class CarSelection : MonoBehaviour
 		{
 			if (Constants.currentcar == i)
 			{
-				cars[i].gameObject.SetActive(true);
+				cars[i].SetActive(true);
 			}
 			else
 			{
-				cars[i].gameObject.SetActive(false);
+				cars[i].SetActive(false);
 			}
 		}
 		cars[Constants.currentcar].transform.localPosition = new Vector3(cars[Constants.currentcar].transform.localPosition.x, cars[Constants.currentcar].transform.localPosition.y + 0.5f, cars[Constants.currentcar].transform.localPosition.z);
@@ -330,11 +330,11 @@ public class CarSelection : MonoBehaviour
 		{
 			if (Constants.currentcar == i)
 			{
-				cars[i].gameObject.SetActive(true);
+				cars[i].SetActive(true);
 			}
 			else
 			{
-				cars[i].gameObject.SetActive(false);
+				cars[i].SetActive(false);
 			}
 		}
 		cars[Constants.currentcar].transform.localPosition = new Vector3(cars[Constants.currentcar].transform.localPosition.x, cars[Constants.currentcar].transform.localPosition.y + 0.5f, cars[Constants.currentcar].transform.localPosition.z);
@@ -817,7 +817,7 @@ public class CarSelection : MonoBehaviour
 
 			for (int i = 0; i < originalwheels.transform.GetChildCount(); i++)
 			{
-				originalwheels.transform.GetChild(i).transform.localScale = new Vector3(originalwheels.transform.GetChild(i).transform.localScale.x + 0.07f, originalwheels.transform.GetChild(i).transform.localScale.y, originalwheels.transform.GetChild(i).transform.localScale.z);
+				originalwheels.transform.GetChild(i).localScale = new Vector3(originalwheels.transform.GetChild(i).localScale.x + 0.07f, originalwheels.transform.GetChild(i).localScale.y, originalwheels.transform.GetChild(i).localScale.z);
 				Debug.Log("radius" + originalwheels.transform.GetChildCount());
 			}
 			PlayerPrefs.SetFloat("tyreradius" + Constants.currentcar, PlayerPrefs.GetFloat("tyreradius" + Constants.currentcar) + 0.03f);
@@ -838,7 +838,7 @@ public class CarSelection : MonoBehaviour
 			frontleft.GetComponent<WheelController>().wheel.width -= 0.03f;
 			for (int i = 0; i < originalwheels.transform.GetChildCount(); i++)
 			{
-				originalwheels.transform.GetChild(i).transform.localScale = new Vector3(originalwheels.transform.GetChild(i).transform.localScale.x - 0.07f, originalwheels.transform.GetChild(i).transform.localScale.y, originalwheels.transform.GetChild(i).transform.localScale.z);
+				originalwheels.transform.GetChild(i).localScale = new Vector3(originalwheels.transform.GetChild(i).localScale.x - 0.07f, originalwheels.transform.GetChild(i).localScale.y, originalwheels.transform.GetChild(i).localScale.z);
 			}
 			PlayerPrefs.SetFloat("tyreradius" + Constants.currentcar, PlayerPrefs.GetFloat("tyreradius" + Constants.currentcar) - 0.03f);
 		}
@@ -864,7 +864,7 @@ public class CarSelection : MonoBehaviour
 			widenedwheels.Add(originalwheels);
 			for (int i = 0; i < originalwheels.transform.GetChildCount(); i++)
 			{
-				originalwheels.transform.GetChild(i).transform.localScale = new Vector3(originalwheels.transform.GetChild(i).transform.localScale.x + PlayerPrefs.GetFloat("tyreradius" + Constants.currentcar) * 0.13f, originalwheels.transform.GetChild(i).transform.localScale.y, originalwheels.transform.GetChild(i).transform.localScale.z);
+				originalwheels.transform.GetChild(i).localScale = new Vector3(originalwheels.transform.GetChild(i).localScale.x + PlayerPrefs.GetFloat("tyreradius" + Constants.currentcar) * 0.13f, originalwheels.transform.GetChild(i).localScale.y, originalwheels.transform.GetChild(i).localScale.z);
 			}
 		}
 	}
@@ -1529,7 +1529,7 @@ public class CarSelection : MonoBehaviour
 				{
 					Debug.Log("tires1");
 					allthingsbuy.SetActive(false);
-					allthingsprice.SetActive(false); ;
+					allthingsprice.SetActive(false);
 				}
 				else
 				{
@@ -1608,8 +1608,7 @@ public class CarSelection : MonoBehaviour
 		{
 			case "skins":
 				carcolor[Constants.currentcar].color = ob.GetComponent<Image>().color;
-				string name = ob.name.ToString();
-				PlayerPrefs.SetString("carscolor" + Constants.currentcar, name);
+				PlayerPrefs.SetString("carscolor" + Constants.currentcar, ob.name);
 				break;
 			case "rims":
 				foreach (GameObject r in rim)
@@ -1633,9 +1632,9 @@ public class CarSelection : MonoBehaviour
 				{
 					GameObject ledprefab = GameObject.FindGameObjectWithTag("led").transform.GetChild(0).gameObject;
 
-					if (!ledprefab.gameObject.activeSelf)
+					if (!ledprefab.activeSelf)
 					{
-						ledprefab.gameObject.SetActive(true);
+						ledprefab.SetActive(true);
 					}
 					ledprefab.GetComponent<ParticleSystem>().startColor = ob.GetComponent<Image>().color;
 					Color color = ledprefab.GetComponent<ParticleSystem>().startColor;
@@ -1803,7 +1802,7 @@ public class CarSelection : MonoBehaviour
 				break;
 			case "led":
 				GameObject ledprefab = GameObject.FindGameObjectWithTag("carglow");
-				ledprefab.gameObject.SetActive(false);
+				ledprefab.SetActive(false);
 				PlayerPrefs.SetInt("carleddefault", 0);
 				break;
 			case "tires":
@@ -1859,16 +1858,16 @@ public class CarSelection : MonoBehaviour
 			{
 				if (GameObject.FindGameObjectWithTag("carglow"))
 				{
-					leds.gameObject.SetActive(false);
+					leds.SetActive(false);
 				}
 			}
 			if (PlayerPrefs.GetInt("cartextdefault") == 0)
 			{
 				if (GameObject.FindGameObjectWithTag("3dtext"))
 				{
-					if (textmesh.gameObject.activeSelf)
+					if (textmesh.activeSelf)
 					{
-						textmesh.gameObject.SetActive(false);
+						textmesh.SetActive(false);
 					}
 				}
 			}
